@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component with no fields and no per-frame behaviour.
+/// </summary>
+public class LevelTimer : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	}
+    // Update is called once per frame
+    void Update()
+    {
+    }
+}
