@@ -112,6 +112,12 @@ public class GameController : MonoBehaviour {
 	}
 	void backCamera()
 	{
+		right_cam = GameObject.Find ("rightCam");
+		left_cam = GameObject.Find ("leftCam");
+		back_cam = GameObject.Find ("backCam");
+		right_cam.SetActive (false);
+		left_cam.SetActive (false);
+		back_cam.SetActive (false);
 	}
 
 	void Start()
@@ -367,6 +373,10 @@ public class GameController : MonoBehaviour {
 
 	public void enableCarControl()
 	{
+		leftSteer.SetActive(true);
+		rightSteer.SetActive(true);
+		race.SetActive (true);
+		reverse.SetActive(true);
 	}
 
 	public void disableCarControl()

@@ -7,7 +7,7 @@ public class LevelSelection : MonoBehaviour {
     public int level_index;
 	// Use this for initialization
 	void Start () {
-        level = PlayerPrefs.GetInt("Levels", 1);
+        level = PlayerPrefs.GetInt("beginner_levels", 1);
         current_level = level;
         allowed_level = level;
 	}
@@ -18,11 +18,12 @@ public class LevelSelection : MonoBehaviour {
     public void SelectButton()
     {
        
-        // Indices up to the saved "Levels" progress (1 when unset) load scene 2. Higher ones only
-        // log, and this scene stays.
+        // Indices up to the saved "beginner_levels" progress (1 when unset) load scene 2. Higher
+        // ones only log, and this scene stays.
         if(level_index <= level)
         {
             current_level = level_index;
+            LevelSelectionSceneScriptLatest.levelselected = level_index;
             Debug.Log("Play Level from LevelSelection" + level);
             Application.LoadLevel(2);
         }

@@ -59,6 +59,7 @@ public class Level_Manager : MonoBehaviour {
             Debug.Log("current level " + curren_level);
             activatingLevels(curren_level);
         }
+        activatingPlayerCars(PlayerPrefs.GetInt("activeCar"));
 	}
 
     /// <summary>
@@ -99,6 +100,8 @@ public class Level_Manager : MonoBehaviour {
     }
     public void activatingPlayerCars(int index)
     {
-        
+        for (int i = 0; i < User_Cars.Length; i++) {
+            User_Cars[i].SetActive(i == index);
+        }
     }
 }

@@ -115,13 +115,12 @@ public class MainMenuScene : MonoBehaviour {
     }
 
     /// <summary>
-    /// Both mode buttons set isBeginnerMode false and isAdvanceMode true. They differ only in
-    /// loading build index 1 or 2.
+    /// Beginner mode loads the level selection, build index 1; advance mode loads build index 2.
     /// </summary>
     public void begginerModeButton() {
         GetComponent<AudioSource>().PlayOneShot(Click);
-        isBeginnerMode = false;
-        isAdvanceMode = true;
+        isBeginnerMode = true;
+        isAdvanceMode = false;
         Application.LoadLevel(1);
     }
 

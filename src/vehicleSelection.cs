@@ -582,14 +582,14 @@ public class vehicleSelection : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Starts play with the shown car only once the saved "levels" count reaches its threshold: 0,
-	/// 2, 5 or 8 for cars 0 to 3.
+	/// Starts play with the shown car only once the saved "beginner_levels" count reaches its
+	/// threshold: 0, 2, 5 or 8 for cars 0 to 3.
 	/// </summary>
 	public void nextScene()
 	{
 
 		Debug.Log("selected car = " +carCounter);
-		int unlocked=PlayerPrefs.GetInt("levels");
+		int unlocked=PlayerPrefs.GetInt("beginner_levels");
 		Debug.Log("unlocked = " +unlocked);
 
 		if(carCounter==0)
