@@ -22,6 +22,7 @@ public static class Scenes
 		GameObject g = new GameObject (name);
 		if (parent != null) {
 			g.transform.parent = parent.transform;
+			g.transform.localPosition = new Vector3 ();
 		}
 		g.SetActive (active);
 		return g;

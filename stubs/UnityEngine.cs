@@ -10,8 +10,9 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
 		internal bool destroyed;
+
+		public virtual string name { get; set; }
 
 		public static implicit operator bool (Object o)
 		{
@@ -134,6 +135,14 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 
 		public Transform transform { get { return gameObject.transform; } }
+
+		/// <summary>
+		/// A component has its object's name.
+		/// </summary>
+		public override string name {
+			get { return gameObject.name; }
+			set { gameObject.name = value; }
+		}
 
 		public string tag { get { return gameObject.tag; } }
 

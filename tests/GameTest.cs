@@ -87,6 +87,7 @@ public abstract class GameTest
 	/// </summary>
 	protected static GameController CompleteLevel1 ()
 	{
+		PlayerPrefs.SetInt ("beginner_levels", 1);
 		GameController gc = StartGame (true, 1);
 		DriveTo (60);
 		Play (3.2f);
