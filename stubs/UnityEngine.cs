@@ -144,8 +144,6 @@ namespace UnityEngine
 			set { gameObject.name = value; }
 		}
 
-		public string tag { get { return gameObject.tag; } }
-
 		public T GetComponent<T> () where T : class
 		{
 			return gameObject.GetComponent<T> ();
@@ -273,7 +271,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public float volume = 1f;
-		public bool isPlaying;
 		/// <summary>
 		/// There is no sound here: the last clip played once is kept for the host to read.
 		/// </summary>
@@ -286,12 +283,10 @@ namespace UnityEngine
 
 		public void Play ()
 		{
-			isPlaying = true;
 		}
 
 		public void Stop ()
 		{
-			isPlaying = false;
 		}
 	}
 
@@ -483,7 +478,7 @@ namespace UnityEngine
 	{
 		public float x, y, z, w;
 
-		public Quaternion (float x, float y, float z, float w)
+		internal Quaternion (float x, float y, float z, float w)
 		{
 			this.x = x;
 			this.y = y;
@@ -533,7 +528,7 @@ namespace UnityEngine
 	{
 		public float r, g, b, a;
 
-		public Color (float r, float g, float b, float a)
+		internal Color (float r, float g, float b, float a)
 		{
 			this.r = r;
 			this.g = g;
@@ -599,7 +594,6 @@ namespace UnityEngine
 	{
 		Began,
 		Moved,
-		Stationary,
 		Ended,
 		Canceled
 	}
