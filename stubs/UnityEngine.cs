@@ -141,7 +141,6 @@ namespace UnityEngine
 		/// </summary>
 		public override string name {
 			get { return gameObject.name; }
-			set { gameObject.name = value; }
 		}
 
 		public T GetComponent<T> () where T : class
