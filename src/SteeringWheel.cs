@@ -1,33 +1,46 @@
 using UnityEngine;
 
 /// <summary>
-/// The on-screen steering wheel. A touch dragged around the wheel's centre (its position on the
-/// screen) turns it, up to maximumAngle either way; released, it turns back to the centre.
+/// The on-screen steering wheel. A touch that begins within radius of the wheel's centre (its
+/// position on the screen) and is dragged around it turns it, up to maximumAngle either way;
+/// released, it turns back to the centre.
 /// </summary>
 public class SteeringWheel : MonoBehaviour
 {
 	public float maximumAngle = 200f;
+	/// <summary>How far from the wheel's centre, in screen pixels, a touch may begin to take the wheel.</summary>
+	public float radius = 150f;
 	public float releaseSpeed = 400f;
 	float wheelAngle;
 	float touchAngle;
 	bool held;
+	int fingerId;
 
 	void Update ()
 	{
-		if (Input.touchCount > 0) {
-			Touch touch = Input.GetTouch (0);
-			float angle = Mathf.Atan2 (touch.position.y - transform.position.y, touch.position.x - transform.position.x) * Mathf.Rad2Deg;
-			if (touch.phase == TouchPhase.Began) {
-				held = true;
-			} else if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
-				held = false;
-			} else if (held) {
-				// Turning clockwise on the screen turns the wheel to the right.
-				wheelAngle = Mathf.Clamp (wheelAngle + Mathf.DeltaAngle (angle, touchAngle), -maximumAngle, maximumAngle);
-			}
-			touchAngle = angle;
-		} else {
+		if (Input.touchCount == 0) {
 			held = false;
+		}
+		for (int i = 0; i < Input.touchCount; i++) {
+			Touch touch = Input.GetTouch (i);
+			float x = touch.position.x - transform.position.x, y = touch.position.y - transform.position.y;
+			float angle = Mathf.Atan2 (y, x) * Mathf.Rad2Deg;
+			if (touch.phase == TouchPhase.Began) {
+				// Only a touch that begins on the wheel takes it; the wheel then follows that finger.
+				if (!held && x * x + y * y <= radius * radius) {
+					held = true;
+					fingerId = touch.fingerId;
+					touchAngle = angle;
+				}
+			} else if (held && touch.fingerId == fingerId) {
+				if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
+					held = false;
+				} else {
+					// Turning clockwise on the screen turns the wheel to the right.
+					wheelAngle = Mathf.Clamp (wheelAngle + Mathf.DeltaAngle (angle, touchAngle), -maximumAngle, maximumAngle);
+					touchAngle = angle;
+				}
+			}
 		}
 		if (!held) {
 			wheelAngle = Mathf.MoveTowards (wheelAngle, 0f, releaseSpeed * Time.deltaTime);

@@ -599,6 +599,7 @@ namespace UnityEngine
 
 	public struct Touch
 	{
+		public int fingerId;
 		public TouchPhase phase;
 		public Vector2 position;
 	}

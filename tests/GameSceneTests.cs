@@ -139,16 +139,25 @@ public class GameSceneTests : GameTest
 		GameController gc = StartGame (true, 1);
 		gc.wheelControls ();
 		Play (0.1f);
-		// The wheel's centre is at (300, 300); a quarter turn clockwise from its right.
-		Host.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2 (400, 300) } };
+		// A finger held on the pedal, and a second one turned a quarter clockwise around the wheel's
+		// centre at (300, 300), from its right.
+		Touch pedal = new Touch { fingerId = 0, phase = TouchPhase.Moved, position = new Vector2 (1700, 200) };
+		Host.touches = new[] { pedal, new Touch { fingerId = 1, phase = TouchPhase.Began, position = new Vector2 (400, 300) } };
 		Drive.Frame (frame);
-		Host.touches = new[] { new Touch { phase = TouchPhase.Moved, position = new Vector2 (300, 200) } };
+		Host.touches = new[] { pedal, new Touch { fingerId = 1, phase = TouchPhase.Moved, position = new Vector2 (300, 200) } };
 		Play (0.1f);
 		Assert.Equal (90f / 200, Vehicle.steerInput, 3);
-		Host.touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2 (300, 200) } };
+		Host.touches = new[] { pedal, new Touch { fingerId = 1, phase = TouchPhase.Ended, position = new Vector2 (300, 200) } };
 		Drive.Frame (frame);
 		Host.touches = new Touch[0];
 		Play (0.5f);
+		Assert.Equal (0, Vehicle.steerInput);
+
+		// A drag that begins off the wheel does not turn it.
+		Host.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2 (100, 500) } };
+		Drive.Frame (frame);
+		Host.touches = new[] { new Touch { phase = TouchPhase.Moved, position = new Vector2 (1000, 500) } };
+		Play (0.1f);
 		Assert.Equal (0, Vehicle.steerInput);
 	}
 
