@@ -141,9 +141,9 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// The game: two levels under LevelManager, the first with two checkpoints before its final
-	/// park and a traffic car beside the road, the second a paint level. Each level's car drives
-	/// along +z from the level's origin.
+	/// The game: ten levels under LevelManager, the odd ones with two checkpoints before their
+	/// final park and a traffic car beside the road, the even ones paint levels. Each level's car
+	/// drives along +z from the level's origin.
 	/// </summary>
 	static void Game ()
 	{
@@ -259,7 +259,10 @@ public static class Scenes
 		paint.color_done_buttons = new GameObject[] { Make ("Yellow", null, false), Make ("Red", null, false), Make ("Gray", null, false), Make ("Done", null, false) };
 		paint.enable_controls = new GameObject[] { gc.car_Controls };
 
-		manager.levels = new GameObject[] { Level ("Level1", manager, gc, paint, bar, 4), Level ("Level2", manager, gc, paint, bar, 1) };
+		manager.levels = new GameObject[10];
+		for (int i = 0; i < 10; i++) {
+			manager.levels [i] = Level ("Level" + (i + 1), manager, gc, paint, bar, i % 2 == 0 ? 4 : 1);
+		}
 		manager.User_Cars = new GameObject[4];
 		for (int i = 0; i < 4; i++) {
 			manager.User_Cars [i] = manager.levels [0].transform.GetChild (0).GetChild (i).gameObject;
@@ -279,8 +282,8 @@ public static class Scenes
 
 	/// <summary>
 	/// A level, hidden until Level_Manager shows it: its car first (with its bodies: the four garage cars in the first), then
-	/// its CheckPointManager. The first level has checkpoints at z 20 and 40, its final park at 60
-	/// and a traffic car beside the road; the second has a paint park at 30 and "Final Park1" at 60.
+	/// its CheckPointManager. An odd level has checkpoints at z 20 and 40, its final park at 60
+	/// and a traffic car beside the road; an even one has a paint park at 30 and "Final Park1" at 60.
 	/// </summary>
 	static GameObject Level (string name, Level_Manager manager, GameController gc, changeColor paint, GameObject bar, int bodies)
 	{

@@ -61,9 +61,8 @@ public class RuleTests : GameTest
 		Assert.Equal (3, PlayerPrefs.GetInt ("beginner_levels"));
 		Assert.True (gc.Nextbutton.activeSelf);
 
-		gc = StartGame (true, 1);
-		PlayerPrefs.SetInt ("currentLevel", 9);
 		PlayerPrefs.SetInt ("beginner_levels", 10);
+		gc = StartGame (true, 10);
 		gc.GameOverMessage (2);
 		Play (3.1f);
 		Assert.Equal (11, PlayerPrefs.GetInt ("beginner_levels"));
