@@ -25,7 +25,7 @@ public class AccelerateControl : MonoBehaviour
 
 	/// <summary>
 	/// Toggles forward and reverse; gear_status false means forward, which restores the plain
-	/// sprite and, outside inner view, camera view 1.
+	/// sprite and, outside inner view, camera view 1, or in inner view hides the back camera.
 	/// </summary>
 	public void ChangeGear ()
 	{
@@ -34,6 +34,8 @@ public class AccelerateControl : MonoBehaviour
 			gear_button.image.overrideSprite = null;
 			if (!gc.isInnerView) {
 				cl.camera_location (1);
+			} else {
+				backCam.SetActive (false);
 			}
 		} else {
 			Debug.Log ("backWard sprit");

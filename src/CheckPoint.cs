@@ -6,21 +6,24 @@ public class CheckPoint : MonoBehaviour
 	public bool self;
 	public bool is_enable;
 	CarCollision cc;
+	int slot;
 	void Start ()
 	{
 		self = false;
 		sm = GameObject.Find ("soundManager").GetComponent<Sound_Manager> ();
 		cc = GameObject.FindGameObjectWithTag ("User").GetComponent<CarCollision> ();
+		slot = RewindManager.MyRewindBool.Length;
+		System.Array.Resize (ref RewindManager.MyRewindBool, slot + 1);
 	}
 
 	void Update ()
 	{
-		// The last slot of RewindManager.MyRewindBool mirrors self: written while recording, read
-		// back during rewind.
+		// This checkpoint's own slot of RewindManager.MyRewindBool mirrors self: written while
+		// recording, read back during rewind.
 		if (!RewindManager.RewindStarted) {
-			RewindManager.MyRewindBool [RewindManager.MyRewindBool.Length - 1] = self;
+			RewindManager.MyRewindBool [slot] = self;
 		} else {
-			self = RewindManager.MyRewindBool [RewindManager.MyRewindBool.Length - 1];
+			self = RewindManager.MyRewindBool [slot];
 		}
 	}
 

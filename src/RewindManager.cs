@@ -10,9 +10,9 @@ public static class RewindManager
 {
 	public static bool RewindStarted;
 	/// <summary>
-	/// Values that rewind with the scene; CheckPoint keeps its passed flag in the last slot.
+	/// Values that rewind with the scene; each CheckPoint adds a slot for its passed flag.
 	/// </summary>
-	public static bool[] MyRewindBool = new bool[1];
+	public static bool[] MyRewindBool = new bool[0];
 
 	class Snapshot
 	{

@@ -13,9 +13,10 @@ public class ShakeMainCamera : MonoBehaviour {
     void Update()
     {
         
-        // The offset depends on frame time. At 60 fps, sin(10/60) is about 0.17.
-        transform.position = new Vector3(transform.localPosition.x, Mathf.Sin(10.0f*Time.deltaTime), transform.localPosition.z);
-        transform.position = new Vector3( Mathf.Sin(10.0f*Time.deltaTime), transform.localPosition.y, transform.localPosition.z);
+        // Each frame offsets the camera by sin(10 t) times the frame time, so it swings within
+        // 0.2 of where it was, at any frame rate.
+        transform.position = new Vector3(transform.localPosition.x, transform.localPosition.y + Mathf.Sin(10.0f*Time.timeSinceLevelLoad)*Time.deltaTime, transform.localPosition.z);
+        transform.position = new Vector3(transform.localPosition.x + Mathf.Sin(10.0f*Time.timeSinceLevelLoad)*Time.deltaTime, transform.localPosition.y, transform.localPosition.z);
 
     }
 }

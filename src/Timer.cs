@@ -17,8 +17,8 @@ public class Timer : MonoBehaviour {
     int level_Timer;
 
     /// <summary>
-    /// Restarts counting from now and clears the pause bookkeeping. Increment and Decrement call
-    /// this when start leaves its valid range.
+    /// Restarts counting from now and clears the pause bookkeeping. Increment calls this when
+    /// start passes the current time.
     /// </summary>
     public void reset() {
 		isStarted = false;
@@ -82,7 +82,7 @@ public class Timer : MonoBehaviour {
 	
     /// <summary>
     /// A later start means less elapsed time. Pushing start past the current time resets the timer
-    /// instead of giving negative elapsed time.
+    /// instead of giving negative elapsed time; Decrement stops start at the level's load.
     /// </summary>
     public void Increment(float t){
 		start = start + t;
@@ -95,7 +95,7 @@ public class Timer : MonoBehaviour {
         start = start - t;
         if (start < 0)
         {
-            reset();
+            start = 0;
         }
     }
 	

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Traffic_RayCast : MonoBehaviour {
 
         Ray detection_Ray ;
-        RaycastHit  front_right_info;
+        RaycastHit  front_left_info, front_right_info;
         public GameObject left_side,right_side;
 
         // Use this for initialization
@@ -31,14 +31,15 @@ public class Traffic_RayCast : MonoBehaviour {
         Debug.DrawRay(right_side.transform.position, transform.forward * 50, Color.blue);
 
 
-        // Both rays write front_right_info. When the left ray hits, || short-circuits and the
-        // right ray is not cast.
-        if (Physics.Raycast(left.transform.position, left.transform.forward, out front_right_info, dis) || Physics.Raycast(right.transform.position, right.transform.forward, out front_right_info, dis))
+        // Both rays are cast, each into its own hit, so a User before either side is seen.
+        bool left_hit = Physics.Raycast(left.transform.position, left.transform.forward, out front_left_info, dis);
+        bool right_hit = Physics.Raycast(right.transform.position, right.transform.forward, out front_right_info, dis);
+        if (left_hit || right_hit)
         {
 
             // A non-User hit neither pauses nor resumes, so the car keeps its current movement
             // state.
-            if (front_right_info.transform.CompareTag("User"))
+            if ((left_hit && front_left_info.transform.CompareTag("User")) || (right_hit && front_right_info.transform.CompareTag("User")))
             {
                 Debug.Log("Something on left side stopping");
                 gameObject.GetComponent<SWS.navMove>().Pause(0f);

@@ -545,7 +545,7 @@ public class vehicleSelection : MonoBehaviour {
 			
 			carHealthBar.fillAmount=0.3f;
 			carSpeed.fillAmount=0.7f;
-			carControls.fillAmount=0.3f;
+			carControls.fillAmount=0.8f;
 			carBrakes.fillAmount=0.9f;
 			
 		}
@@ -682,8 +682,7 @@ public class vehicleSelection : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Unlocks the shown car when the cash is strictly greater than its price, so having exactly
-	/// 1200 cannot buy car 0.
+	/// Unlocks the shown car when the cash covers its price, so exactly 1200 buys car 0.
 	/// </summary>
 	public void buyButton()
 	{
@@ -692,7 +691,7 @@ public class vehicleSelection : MonoBehaviour {
 		Debug.Log(currentCash);
 		if(carCounter==0)
 		{
-			if(currentCash>1200)
+			if(currentCash>=1200)
 			{
 				// The unlock flag is saved before the cash is taken off; both are PlayerPrefs
 				// writes with no step in between that can fail.
@@ -725,8 +724,7 @@ public class vehicleSelection : MonoBehaviour {
 		}
 		else if(carCounter==1)
 		{
-			// Cars 1 to 3 do not show the boost button after buying, unlike car 0.
-			if(currentCash>3000)
+			if(currentCash>=3000)
 			{
 				PlayerPrefs.SetInt("car1Unclock", 1);
 				
@@ -738,6 +736,7 @@ public class vehicleSelection : MonoBehaviour {
 				buy_Button.SetActive(false);
 				next_button.SetActive(true);
 				dollar.SetActive(true);
+				boost_Selection_Button.SetActive(true);
 
 				
 			}
@@ -755,7 +754,7 @@ public class vehicleSelection : MonoBehaviour {
 		}
 		else if(carCounter==2)
 		{
-			if(currentCash>16000)
+			if(currentCash>=16000)
 			{
 				PlayerPrefs.SetInt("car2Unclock", 1);
 				
@@ -767,6 +766,7 @@ public class vehicleSelection : MonoBehaviour {
 				buy_Button.SetActive(false);
 				next_button.SetActive(true);
 				dollar.SetActive(true);
+				boost_Selection_Button.SetActive(true);
 
 				
 			}
@@ -783,7 +783,7 @@ public class vehicleSelection : MonoBehaviour {
 		}
 		else if(carCounter==3)
 		{
-			if(currentCash>28000)
+			if(currentCash>=28000)
 			{
 				PlayerPrefs.SetInt("car3Unclock", 1);
 				
@@ -795,6 +795,7 @@ public class vehicleSelection : MonoBehaviour {
 				buy_Button.SetActive(false);
 				next_button.SetActive(true);
 				dollar.SetActive(true);
+				boost_Selection_Button.SetActive(true);
 
 				
 			}

@@ -131,6 +131,13 @@ public class GameSceneTests : GameTest
 		Assert.False (Car.FindChild ("backLights").gameObject.activeSelf);
 		pedals.Right ();
 		Assert.Equal (1, vehicle.steerInput);
+
+		// In inner view reverse shows the back camera and forward hides it again.
+		gc.cameraButtonPressed ();
+		pedals.ChangeGear ();
+		Assert.NotNull (GameObject.Find ("backCam"));
+		pedals.ChangeGear ();
+		Assert.Null (GameObject.Find ("backCam"));
 	}
 
 	[Fact]
@@ -275,8 +282,13 @@ public class GameSceneTests : GameTest
 		Assert.Equal (10, Follow.distance);
 
 		camera.GetComponent<ShakeMainCamera> ().enabled = true;
-		Drive.Frame (0.05f);
-		Assert.Equal (Mathf.Sin (0.5f), camera.transform.position.x, 4);
+		Vector3 still = camera.transform.position;
+		float farthest = 0;
+		for (int i = 0; i < 30; i++) {
+			Drive.Frame (frame);
+			farthest = System.Math.Max (farthest, Distance (still, camera.transform.position));
+		}
+		Assert.InRange (farthest, 0.05f, 0.3f);
 	}
 
 	static float Distance (Vector3 a, Vector3 b)
@@ -459,6 +471,14 @@ public class GameSceneTests : GameTest
 		Assert.Equal (3, traffic.GetComponent<NavMeshAgent> ().speed);
 		Assert.True (traffic.GetComponent<TyreMovement> ().enabled);
 		Assert.False (mover.paused);
+
+		// A cone before the left side does not hide the player before the right side.
+		GameObject cone = new GameObject ("Cone");
+		cone.AddComponent<BoxCollider> ().size = new Vector3 (0.5f, 1, 0.5f);
+		cone.transform.position = traffic.transform.position + new Vector3 (-0.8f, 0, 6);
+		Car.position = traffic.transform.position + new Vector3 (1.5f, 0, 6);
+		Drive.Frame (frame);
+		Assert.True (mover.paused);
 	}
 
 	[Fact]
@@ -501,6 +521,7 @@ public class GameSceneTests : GameTest
 	{
 		GameController gc = StartGame (true, 1);
 		CheckPoint first = Find<CheckPointManager> ().checkPoints [0].GetComponent<CheckPoint> ();
+		CheckPoint second = Find<CheckPointManager> ().checkPoints [1].GetComponent<CheckPoint> ();
 		DriveTo (15);
 		float start = Car.position.z;
 		DriveTo (25);
@@ -512,6 +533,8 @@ public class GameSceneTests : GameTest
 		Drive.Frame (frame);
 		float back = Car.position.z;
 		Assert.True (back < end);
+		Assert.True (first.self);
+		Assert.False (second.self);
 		Drive.Frame (frame);
 		Assert.True (Car.position.z < back);
 		Play (5);

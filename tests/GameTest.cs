@@ -27,7 +27,7 @@ public abstract class GameTest
 		LevelSelectionSceneScriptLatest.levelselected = 1;
 		boostSelection.isNitro = boostSelection.isRepair = boostSelection.isArmor = false;
 		RewindManager.RewindStarted = false;
-		RewindManager.MyRewindBool = new bool[1];
+		RewindManager.MyRewindBool = new bool[0];
 	}
 
 	protected static void Load (int scene)

@@ -73,15 +73,15 @@ public class RuleTests : GameTest
 	[Fact]
 	public void CarAndBoostPricesHaveTheirThresholds ()
 	{
-		PlayerPrefs.SetInt ("currentCash", 1200);
+		PlayerPrefs.SetInt ("currentCash", 1199);
 		Load (2);
 		vehicleSelection vs = Find<vehicleSelection> ();
 		vs.buyButton ();
 		Assert.Equal (0, PlayerPrefs.GetInt ("car0Unclock"));
-		PlayerPrefs.SetInt ("currentCash", 1201);
+		PlayerPrefs.SetInt ("currentCash", 1200);
 		vs.buyButton ();
 		Assert.Equal (1, PlayerPrefs.GetInt ("car0Unclock"));
-		Assert.Equal (1, PlayerPrefs.GetInt ("currentCash"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("currentCash"));
 
 		PlayerPrefs.SetInt ("beginner_levels", 4);
 		vs.nextButton ();
@@ -164,5 +164,10 @@ public class RuleTests : GameTest
 		timer.Increment (100);
 		Drive.Frame (frame);
 		Assert.Equal ("250", display.text);
+
+		// A decrement past the level's load adds elapsed time up to the time since the load.
+		Play (2);
+		timer.Decrement (100);
+		Assert.Equal ((int)Time.timeSinceLevelLoad, timer.GetElapsedTime ());
 	}
 }
