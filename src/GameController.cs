@@ -654,7 +654,6 @@ public class GameController : MonoBehaviour {
 	void calcScore(int n)
 	{
 		Debug.Log("n = "+n);
-		float a = (float)n;
 	}
 
 

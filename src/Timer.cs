@@ -42,8 +42,7 @@ public class Timer : MonoBehaviour {
         {
             // Shows remaining seconds: a 60 s limit with 15 elapsed shows 45. level_Timer must be
             // a valid index into timePerLevel.
-            int temp = GameController.timePerLevel[level_Timer] - (int)seconds;
-            TM.text = temp.ToString();
+            TM.text = (GameController.timePerLevel[level_Timer] - (int)seconds).ToString();
             PlayerPrefs.SetInt("time", (int)seconds);
         }
 }
