@@ -78,8 +78,7 @@ public class vehicleSelection : MonoBehaviour {
 	
 		currentCashText.text=PlayerPrefs.GetInt("currentCash").ToString();
 
-		// Prices by slot; buyButton repeats these amounts as literals, so a change must be made in
-		// both places.
+		// Prices by slot, which buyButton charges.
 		carCost = new int[] {1200,3000,16000,28000 };
 		repairCost= new int[]{300, 1000, 3000, 5000 };
 
@@ -691,13 +690,13 @@ public class vehicleSelection : MonoBehaviour {
 		Debug.Log(currentCash);
 		if(carCounter==0)
 		{
-			if(currentCash>=1200)
+			if(currentCash>=carCost[0])
 			{
 				// The unlock flag is saved before the cash is taken off; both are PlayerPrefs
 				// writes with no step in between that can fail.
 				PlayerPrefs.SetInt("car0Unclock",1);
 
-				currentCash=currentCash-1200;
+				currentCash=currentCash-carCost[0];
 				
 				PlayerPrefs.SetInt("currentCash",currentCash);
 				
@@ -724,11 +723,11 @@ public class vehicleSelection : MonoBehaviour {
 		}
 		else if(carCounter==1)
 		{
-			if(currentCash>=3000)
+			if(currentCash>=carCost[1])
 			{
 				PlayerPrefs.SetInt("car1Unclock", 1);
 				
-				currentCash=currentCash-3000;
+				currentCash=currentCash-carCost[1];
 				PlayerPrefs.SetInt("currentCash",currentCash);
 				
 				
@@ -754,11 +753,11 @@ public class vehicleSelection : MonoBehaviour {
 		}
 		else if(carCounter==2)
 		{
-			if(currentCash>=16000)
+			if(currentCash>=carCost[2])
 			{
 				PlayerPrefs.SetInt("car2Unclock", 1);
 				
-				currentCash=currentCash-16000;
+				currentCash=currentCash-carCost[2];
 				PlayerPrefs.SetInt("currentCash",currentCash);
 				
 				
@@ -783,11 +782,11 @@ public class vehicleSelection : MonoBehaviour {
 		}
 		else if(carCounter==3)
 		{
-			if(currentCash>=28000)
+			if(currentCash>=carCost[3])
 			{
 				PlayerPrefs.SetInt("car3Unclock", 1);
 				
-				currentCash=currentCash-28000;
+				currentCash=currentCash-carCost[3];
 				PlayerPrefs.SetInt("currentCash",currentCash);
 				
 				
