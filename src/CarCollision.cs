@@ -6,7 +6,7 @@ public class CarCollision : MonoBehaviour
 	public CheckPointManager cpm;
 	public GameObject watch_video_dialogue;
 	public int checkPoint_counter;
-	private bool isCollided;
+	private bool canCollide;
 	private bool isCheckPoint;
 	private bool isTexture;
     public bool is_paint;
@@ -15,7 +15,7 @@ public class CarCollision : MonoBehaviour
 	private GameObject temp_object;
 	void Start ()
 	{
-		isCollided = true;
+		canCollide = true;
 		isCheckPoint = true;
 		gc = GameObject.Find ("gameController").GetComponent<GameController> ();
 		checkPoint_counter = 0;
@@ -35,7 +35,7 @@ public class CarCollision : MonoBehaviour
 			Debug.Log ("traffic");
 			// After one hit, further traffic or hurdle hits are ignored for 3 s until isCollider
 			// re-arms the flag.
-			if (isCollided) {
+			if (canCollide) {
 				
 				// Making the player's Rigidbody kinematic freezes the car in place.
 				GameObject.FindGameObjectWithTag ("User").GetComponent<Rigidbody> ().isKinematic = true;
@@ -46,7 +46,7 @@ public class CarCollision : MonoBehaviour
 				Debug.Log ("traffic hit");
 				Invoke ("carHit", 0.5f);
 				
-				isCollided = false;
+				canCollide = false;
 				Invoke ("isCollider", 3f);
 			}
 		}
@@ -103,7 +103,7 @@ public class CarCollision : MonoBehaviour
 
 	void isCollider ()
 	{
-		isCollided = true;
+		canCollide = true;
 	}
 
 	void hitCheckPoint ()

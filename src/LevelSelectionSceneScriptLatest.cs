@@ -50,11 +50,11 @@ public class LevelSelectionSceneScriptLatest : MonoBehaviour {
         GetComponent<AudioSource>().PlayOneShot(sound_touch);
     }
 
-    public void LevelLockDisplayBeginner(int temp)
+    public void LevelLockDisplayBeginner(int unlockedLevels)
     {
-        // Locks from index temp upward are shown. With temp 1 and ten locks, Locks[1]..Locks[9]
-        // appear and the first level stays open.
-        for (int i = temp; i < Locks.Length; i++)
+        // Locks from index unlockedLevels upward are shown. With 1 unlocked level and ten locks,
+        // Locks[1]..Locks[9] appear and the first level stays open.
+        for (int i = unlockedLevels; i < Locks.Length; i++)
         {
             Locks[i].SetActive(true);
         }
